@@ -94,6 +94,9 @@ public class GamePlayScript : MonoBehaviour {
 		
 		this.prefab_game_timer.SetActive(false);
 		this.prefab_timer.SetActive(false);
+		coin = GameObject.Find("Coin");
+		coinScript = (CoinScript)coin.GetComponent("CoinScript");
+		coinScript.SetTimer(CreateTimer(CoinDelay_Array[level - 4]));
 		
 		/* GUI */
 		this.gameGUI = new GameGUI( );
@@ -286,6 +289,7 @@ public class GamePlayScript : MonoBehaviour {
 		}
 		else
 		{
+			Time.timeScale = 1f;
 			/* Load Main Menu */
 			Application.LoadLevel( 0 );
 		}
