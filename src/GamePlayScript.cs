@@ -92,11 +92,11 @@ public class GamePlayScript : MonoBehaviour {
 		this.prefab_game_timer.AddComponent("GameTimer");
 		gameTimer = CreateGameTimer( 4 * Level_WorstTime[level - 4] );
 		
-		this.prefab_game_timer.SetActive(false);
-		this.prefab_timer.SetActive(false);
 		coin = GameObject.Find("Coin");
 		coinScript = (CoinScript)coin.GetComponent("CoinScript");
 		coinScript.SetTimer(CreateTimer(CoinDelay_Array[level - 4]));
+		this.prefab_game_timer.SetActive(false);
+		this.prefab_timer.SetActive(false);
 		
 		/* GUI */
 		this.gameGUI = new GameGUI( );
@@ -172,7 +172,7 @@ public class GamePlayScript : MonoBehaviour {
 	//deduct life
 	private bool DecreaseLife()
 	{
-		if(level <=18 && level > 3)
+		if(level <=23 && level > 3)
 		{
 			if(life > 1)
 			{

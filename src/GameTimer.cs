@@ -7,13 +7,13 @@ public class GameTimer : MonoBehaviour {
 	public UnityEngine.Texture2D	texture_gameplay_timerbar_back;
 	private UnityEngine.Rect		timebar_rect;
 	
-	public GameTimer( )
+	void Awake( )
 	{
 		this.texture_gameplay_timebar_clock		= (UnityEngine.Texture2D)UnityEngine.Resources.Load("GamePlay/timebar_clock",typeof(UnityEngine.Texture2D));
 		this.texture_gameplay_timebar			= (UnityEngine.Texture2D)UnityEngine.Resources.Load("GamePlay/timebar",typeof(UnityEngine.Texture2D));
 		this.texture_gameplay_timerbar_back		= (UnityEngine.Texture2D)UnityEngine.Resources.Load("GamePlay/timebar_back",typeof(UnityEngine.Texture2D));
 		
-		this.timebar_rect = new UnityEngine.Rect(Utils.getX(525f),Utils.getY(25f),Utils.getX(this.texture_gameplay_timebar.width),Utils.getX(this.texture_gameplay_timebar.height));
+		this.timebar_rect = new UnityEngine.Rect(Utils.getX(525f),Utils.getY(25f),Utils.getX(this.texture_gameplay_timebar.width),Utils.getY(this.texture_gameplay_timebar.height));
 	}
 	
 	private double start;

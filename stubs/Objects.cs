@@ -71,11 +71,21 @@ namespace UnityEngine
 			return scene.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
 		}
 
+		/// Constructs the component, where Resources may not load, then wakes a script on an active object.
 		public Component AddComponent(Type type)
 		{
-			Component part = (Component)Activator.CreateInstance(type);
+			Component part;
+			Resources.constructing = true;
+			try {
+				part = (Component)Activator.CreateInstance(type);
+			} finally {
+				Resources.constructing = false;
+			}
 			part.gameObject = this;
 			components.Add(part);
+			if (part is MonoBehaviour script && activeInHierarchy) {
+				script.Call("Awake", null);
+			}
 			return part;
 		}
 

@@ -77,8 +77,13 @@ namespace UnityEngine
 	/// No art ships: every load gives a blank placeholder of the asked type, named after its path.
 	public static class Resources
 	{
+		internal static bool constructing;
+
 		public static Object Load(string path, Type type)
 		{
+			if (constructing) {
+				throw new InvalidOperationException("Resources.Load is not allowed in a MonoBehaviour constructor: call it in Awake or Start");
+			}
 			Object asset = (Object)Activator.CreateInstance(type);
 			asset.name = path;
 			return asset;

@@ -30,7 +30,7 @@ public class GameTests
 		return Obj(name).GetComponent<T>();
 	}
 
-	private static float Torque(string wheel = "Wheel1")
+	private static float Torque(string wheel = "Wheel3")
 	{
 		return Get<WheelCollider>(wheel).motorTorque;
 	}
@@ -65,7 +65,8 @@ public class GameTests
 		Run("pref engine 40");
 		StartLevel();
 		Run("mouse down 730 80");
-		Assert.All(new[] { "Wheel1", "Wheel2", "Wheel3", "Wheel4" }, w => Assert.Equal(24, Torque(w)));
+		Assert.All(new[] { "Wheel1", "Wheel2" }, w => Assert.Equal(0, Torque(w)));
+		Assert.All(new[] { "Wheel3", "Wheel4" }, w => Assert.Equal(24, Torque(w)));
 		Run("mouse up 730 80");
 		Click(720, 200);
 		Run("mouse down 730 80");
@@ -73,6 +74,17 @@ public class GameTests
 		Run("mouse up 730 80", "mouse down 620 80");
 		Assert.Equal(100, Get<WheelCollider>("Wheel3").brakeTorque);
 		Assert.Equal(0, Torque("Wheel3"));
+	}
+
+	[Fact]
+	public void FourWheelDriveAlsoDrivesTheFrontWheelsAndTheBreakTakesTheirTorque()
+	{
+		Run("pref fourwheeldrive 1");
+		StartLevel();
+		Run("mouse down 730 80");
+		Assert.Equal(18, Torque("Wheel1"));
+		Run("mouse up 400 400", "mouse down 620 80");
+		Assert.Equal(0, Torque("Wheel1"));
 	}
 
 	[Fact]
@@ -126,12 +138,11 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LivesAreOnlyTakenOnLevels4To18()
+	public void TheLastLevelAlsoTakesALifeOnACrash()
 	{
-		StartLevel(19);
-		Run("crash Wall", "crash Wall", "crash Wall");
-		Assert.Equal(3, GamePlayScript.life);
-		Assert.Equal(19, Application.loadedLevel);
+		StartLevel(23);
+		Run("crash Wall");
+		Assert.Equal(2, GamePlayScript.life);
 	}
 
 	[Fact]
@@ -256,6 +267,7 @@ public class GameTests
 		Assert.True(Obj("CoinHolder").activeSelf);
 
 		StartLevel();
+		Assert.True(Obj("Timer(Clone)").activeSelf);
 		Run("frames 400");
 		Assert.True(Obj("Coin").activeSelf);
 		Run("frames 100");

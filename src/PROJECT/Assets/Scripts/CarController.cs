@@ -583,6 +583,8 @@ public class CarController : MonoBehaviour
                 GetCollider(1).brakeTorque = brake;
                 GetCollider(2).brakeTorque = brake;
                 GetCollider(3).brakeTorque = brake;
+                GetCollider(0).motorTorque = 0;
+                GetCollider(1).motorTorque = 0;
                 GetCollider(2).motorTorque = 0;
                 GetCollider(3).motorTorque = 0;
             }
@@ -593,8 +595,8 @@ public class CarController : MonoBehaviour
                 GetCollider(2).brakeTorque = 0;
                 GetCollider(3).brakeTorque = 0;
 
-                GetCollider(0).motorTorque = power;
-                GetCollider(1).motorTorque = power;
+                GetCollider(0).motorTorque = 0;
+                GetCollider(1).motorTorque = 0;
                 GetCollider(2).motorTorque = power;
                 GetCollider(3).motorTorque = power;
                 if (isFourWheelDrive)
@@ -655,6 +657,8 @@ public class CarController : MonoBehaviour
         GetCollider(1).brakeTorque = rigidbody.mass * 0.8f;
         GetCollider(2).brakeTorque = rigidbody.mass * 0.8f;
         GetCollider(3).brakeTorque = rigidbody.mass * 0.8f;
+        GetCollider(0).motorTorque = 0;
+        GetCollider(1).motorTorque = 0;
         GetCollider(2).motorTorque = 0;
         GetCollider(3).motorTorque = 0;
     }
