@@ -157,15 +157,15 @@ public class CarController : MonoBehaviour
     /// <summary>
     /// The platform.
     /// </summary>
-    private int platform;
+    private RuntimePlatform platform;
 
     /// <summary>
     /// The i.
     /// </summary>
     public int i;
     //EDITOR : 0
-    //IOS: 11
-    //Android: 8
+    //IOS: 8
+    //Android: 11
 
     /// <summary>
     /// The backlights.
@@ -258,7 +258,7 @@ public class CarController : MonoBehaviour
         apply_gas = false;
         apply_brakes = false;
 
-        platform = (int)Application.platform;
+        platform = Application.platform;
 
         carscript = (CarController)transform.GetComponent("CarController");
 
@@ -298,7 +298,7 @@ public class CarController : MonoBehaviour
 
         divider = 270f / PlayerPrefs.GetInt("steer", 10);
         enginePower = PlayerPrefs.GetInt("engine", 30);
-        isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1 ? true : false;
+        isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1;
 
         sound_carIdle = (AudioClip)Resources.Load("Sounds/Car Idle", typeof(AudioClip));
 
@@ -313,12 +313,12 @@ public class CarController : MonoBehaviour
         carIdle_audio.PlayDelayed(2);
     }
 
-    public void isGameStarted(bool str)
+    public void isGameStarted(bool started)
     {
-        isGameStart = str;
-        gas.SetActive(str);
-        breakpad.SetActive(str);
-        gear.SetActive(str);
+        isGameStart = started;
+        gas.SetActive(started);
+        breakpad.SetActive(started);
+        gear.SetActive(started);
     }
 
     /// <summary>
@@ -344,7 +344,7 @@ public class CarController : MonoBehaviour
             int n = Input.touchCount;
             if (n == 0)
             {
-                if (platform == 11 || platform == 8)
+                if (platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer)
                 { // iOs or android
 
                     power = 0.0f;
@@ -354,8 +354,8 @@ public class CarController : MonoBehaviour
                 }
             }
             touchDown = false;
-            if (platform == 0 || platform == 7)
-            { // editor or windowsphone
+            if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor)
+            { // editor
                 ray = hcamera.ScreenPointToRay(Input.mousePosition);
                 if (Physics.Raycast(ray, out hit))
                 {
@@ -572,7 +572,7 @@ public class CarController : MonoBehaviour
                 brake = rigidbody.mass * 0.1f;
             }
 
-            power = power * enginePower * 1.0f;
+            power = power * enginePower;
             GetCollider(0).steerAngle = steer;
             GetCollider(1).steerAngle = steer;
 
