@@ -14,9 +14,9 @@ public class CollisionDetection : MonoBehaviour
     private bool isCollideEnter;
 
     /// <summary>
-    /// The tag.
+    /// The is collider contact.
     /// </summary>
-    private bool tag;
+    private bool isColliderContact;
 
     private void Start()
     {
@@ -43,7 +43,7 @@ public class CollisionDetection : MonoBehaviour
             Debug.Log(contact.thisCollider.name + "     " + contact.thisCollider.tag + "     " + contact.otherCollider.name + "    " + contact.otherCollider.tag);
             if (contact.thisCollider.tag == "Collider")
             {
-                GameObject gaemoBject = GameObject.FindGameObjectWithTag("GamePlay");
+                GameObject gamePlay = GameObject.FindGameObjectWithTag("GamePlay");
                 isCollideEnter = true;
                 break;
             }
@@ -75,22 +75,22 @@ public class CollisionDetection : MonoBehaviour
             }
             if (contact.thisCollider.tag == "Collider")
             {
-                tag = true;
+                isColliderContact = true;
                 break;
 
             }
             else
             {
-                tag = false;
+                isColliderContact = false;
             }
         }
 
-        if (tag && isCollided == false)
+        if (isColliderContact && isCollided == false)
         {
-            GameObject RacerObject = GameObject.FindGameObjectWithTag("GamePlay");
+            GameObject gamePlay = GameObject.FindGameObjectWithTag("GamePlay");
             isCollided = true;
         }
-        else if (!tag)
+        else if (!isColliderContact)
         {
             isCollided = false;
         }
