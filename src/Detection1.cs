@@ -19,7 +19,7 @@ public class Detection1 : MonoBehaviour
         {
 			if (contact.thisCollider.tag == "Collider" && !Detect) {
 		
-				GameObject.FindGameObjectWithTag("GamePlay").SendMessage("SetGameOverWithCrash", 3);			
+				GameObject.FindGameObjectWithTag("GamePlay").SendMessage("SetGameOverWithCrash", (int)GameEvent.EVENT.Crash);			
 				Detect = true;
 				Debug.Log("lifr detected");
 			}
