@@ -136,7 +136,7 @@ public class GamePlayScript : MonoBehaviour {
 		/* Reset */
 		this.ResetGame( );
 
-		iTween.MoveTo(label, iTween.Hash("x",Utils.getX(0.25f),"easetype","easeInOutBack","loopType", "none", "oncomplete", "f1", "oncompletetarget", this.gameObject));	
+		iTween.MoveTo(label, iTween.Hash("x",Utils.getX(0.25f),"easetype","easeInOutBack","loopType", "none", "oncomplete", "StartGame", "oncompletetarget", this.gameObject));	
 
 		skin_font.label.fontSize = (int)Utils.getY(20);
 
@@ -146,15 +146,15 @@ public class GamePlayScript : MonoBehaviour {
 		this.loading.transform.localPosition = new Vector3(x, this.loading.transform.localPosition.y, this.loading.transform.localPosition.z);
 	}
 
-	public void f1()
+	public void StartGame()
 	{
-		iTween.MoveTo(label, iTween.Hash("x",Utils.getX(1f),"easetype","easeInOutBack","delay",2f,"oncomplete", "f2", "oncompletetarget", this.gameObject));
+		iTween.MoveTo(label, iTween.Hash("x",Utils.getX(1f),"easetype","easeInOutBack","delay",2f,"oncomplete", "LabelMovedOut", "oncompletetarget", this.gameObject));
 		audio.PlayOneShot(sound_ignition);
 		selectedCar.GetComponent("CarController").SendMessage("isGameStarted",true);
 		isGameStarted =true;
 	}
 
-	private void f2()
+	private void LabelMovedOut()
 	{
 	} 
 
