@@ -34,7 +34,7 @@ public class Button : MonoBehaviour
 	private void Start ()
 	{
 		Screen.orientation = ScreenOrientation.LandscapeRight;
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer> ().renderer;
+		render = gameObject.GetComponent<SpriteRenderer> ();
 	
 		if (render != null) {
 		}

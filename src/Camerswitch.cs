@@ -41,7 +41,7 @@ public class Camerswitch : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                if (hit.collider.gameObject == CameraButton.gameObject)
+                if (hit.collider.gameObject == CameraButton)
                 {
                     switch (cv)
                     {

@@ -420,14 +420,14 @@ public class GamePlayScript : MonoBehaviour {
 		if( cash > 500){
 			LabelMoney.SetActive(true);
 			audio.PlayOneShot(sound_crash);
-			iTween.ScaleTo(LabelMoney.gameObject, iTween.Hash("scale", new Vector3(0.18f , 0.18f , 0.18f),"time",0.5f,"oncomplete","disappear","oncompletetarget",this.gameObject));
+			iTween.ScaleTo(LabelMoney, iTween.Hash("scale", new Vector3(0.18f , 0.18f , 0.18f),"time",0.5f,"oncomplete","disappear","oncompletetarget",this.gameObject));
 			cash = cash - 500;
 			PlayerPrefs.SetInt("cashlevel", cash);
 		}
 	}
 	
 		  private void disappear() {
-		iTween.ScaleTo(LabelMoney.gameObject, iTween.Hash("scale", new Vector3(0.5f, 0.5f,0.5f),"time",0.5f,"oncomplete","inactive","oncompletetarget",this.gameObject));
+		iTween.ScaleTo(LabelMoney, iTween.Hash("scale", new Vector3(0.5f, 0.5f,0.5f),"time",0.5f,"oncomplete","inactive","oncompletetarget",this.gameObject));
 		}
 	
 			private void inactive()

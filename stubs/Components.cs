@@ -94,11 +94,7 @@ namespace UnityEngine
 		public string text;
 	}
 
-	public class Renderer : Component
-	{
-	}
-
-	public class SpriteRenderer : Renderer
+	public class SpriteRenderer : Component
 	{
 		public Sprite sprite;
 	}
